@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class score_zero : MonoBehaviour {
+    void OnMouseUpAsButton() {
+        score.count = 0; 
+    }
+}
