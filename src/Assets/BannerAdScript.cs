@@ -20,5 +20,6 @@ public class BannerAdScript : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
         }
+        Advertisement.Banner.Show(placementId);
     }
 }
