@@ -20,7 +20,7 @@ public class spawn_ananas : MonoBehaviour {
                 }
         else if (score.count > 12 & score.count <= 18)
         {
-            swipe.speed = 4;
+            if (swipe.speed > 0) swipe.speed = 4;
             if (Time.frameCount % 45 == 0)
             {
                 Instantiate(ananas, new Vector3(pizza.transform.position.x + Random.Range(-0.2f, 0.2f), 6.22f, 0f), Quaternion.identity);
@@ -35,7 +35,7 @@ public class spawn_ananas : MonoBehaviour {
         }
         else if(score.count > 26 & score.count <= 34)
             {
-            swipe.speed = 5;
+            if (swipe.speed > 0) swipe.speed = 5;
             if (Time.frameCount % 35 == 0)
                 {
                     Instantiate(ananas, new Vector3(pizza.transform.position.x + Random.Range(-0.2f, 0.2f), 6.22f, 0f), Quaternion.identity);
@@ -43,7 +43,7 @@ public class spawn_ananas : MonoBehaviour {
             }
         else if (score.count > 34 & score.count <= 45)
         {
-            swipe.speed = 6;
+            if (swipe.speed > 0) swipe.speed = 6;
             if (Time.frameCount % 30 == 0)
             {
                 Instantiate(ananas, new Vector3(pizza.transform.position.x + Random.Range(-0.2f, 0.2f), 6.22f, 0f), Quaternion.identity);

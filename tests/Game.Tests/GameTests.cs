@@ -192,12 +192,12 @@ public class GameTests
     {
         game_over.count = 2;
         Play.Command("click play");
-        score.count = 5;
+        score.count = 15;
         Play.Command("wait 3");
         Assert.Equal(0, ananas_down.speed);
         Assert.Equal(0, swipe.speed);
         Assert.NotNull(Find("restart"));
-        Assert.Equal(5, PlayerPrefs.GetInt("record_score"));
+        Assert.Equal(15, PlayerPrefs.GetInt("record_score"));
         Assert.DoesNotContain("video", Advertisement.shown);
         Play.Command("click restart");
         Play.Command("wait 3");
